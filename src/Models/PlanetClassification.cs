@@ -1,0 +1,7 @@
+namespace EDExplorationBuddy.Models
+{
+    public class PlanetClassification
+    {
+        public string Name { get; set; }
+    }
+}

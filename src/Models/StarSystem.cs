@@ -1,0 +1,7 @@
+namespace EDExplorationBuddy.Models
+{
+    public class StarSystem
+    {
+        public string Name { get; set; }
+    }
+}
