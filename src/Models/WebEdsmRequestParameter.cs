@@ -7,11 +7,11 @@ namespace EDExplorationBuddy.Models
         protected WebEdsmRequestParameter() { }
     }
 
-    public class WebEdsmRequestParameterStarystem : WebEdsmRequestParameter
+    public class WebEdsmRequestParameterStarSystem : WebEdsmRequestParameter
     {
         public StarSystem StarSystem { get; }
 
-        public WebEdsmRequestParameterStarystem(StarSystem starSystem)
+        public WebEdsmRequestParameterStarSystem(StarSystem starSystem)
         {
             StarSystem = starSystem;
         }
