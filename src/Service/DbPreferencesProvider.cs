@@ -30,7 +30,7 @@ namespace EDExplorationBuddy.Service
 
 
         /// <summary>
-        /// Get the unique instance od this class.
+        /// Get the unique instance of this class.
         ///
         /// First call of this method will construct and initialize the unique instance.
         /// </summary>
